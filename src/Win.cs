@@ -31,8 +31,15 @@ namespace WinWiz
             // Если файл найден, то запускаем
             if (File.Exists(programm))
             {
-                Process.Start(startInfo);
-                MessageBox.Show("Успешно!");
+                try
+                {
+                    Process.Start(startInfo);
+                    MessageBox.Show("Успешно!");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Ошибка: " + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             else
             {
@@ -51,8 +58,15 @@ namespace WinWiz
                             {
                                 if (File.Exists(programm))
                                 {
-                                    Process.Start(programm, plus);
-                                    MessageBox.Show("Успешно!");
+                                    try
+                                    {
+                                        Process.Start(programm, plus);
+                                        MessageBox.Show("Успешно!");
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        MessageBox.Show("Ошибка: " + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
                                 }
                             }
                         };
@@ -79,7 +93,14 @@ namespace WinWiz
             string outputDir = Path.Combine(Application.StartupPath, "res/soft/SUP.exe");
             if (File.Exists(outputDir))
             {
-                Process.Start(outputDir);
+                try
+                {
+                    Process.Start(outputDir);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Ошибка: " + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             else
             {

@@ -152,6 +152,21 @@ namespace WinWiz.Tests
             Assert.False(File.Exists(Record));
         }
 
+        [Fact]
+        public void Program_that_will_not_start_says_error_and_the_window_stays()
+        {
+            Lay(null);
+            foreach (var name in new[] { "KVRT.exe", "SUP.exe" }) File.WriteAllBytes(Path.Combine(Soft, name), new byte[0]);
+            var said = Run(win =>
+            {
+                Click(win, "button1");
+                Click(win, "sup");
+                RunApp(win, "res/soft/copy.exe", "", new Uri(Path.Combine(Soft, "KVRT.exe")).AbsoluteUri);
+            }, 4);
+            Assert.Contains("Загрузка начата...", said);
+            Assert.Equal(3, said.Count(s => s.StartsWith("Ошибка: ")));
+        }
+
         class NoRequests : IWebRequestCreate
         {
             public static int Asked;
