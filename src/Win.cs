@@ -106,9 +106,11 @@ namespace WinWiz
             {
                 try
                 {
-                    WebClient client = new WebClient();
-                    client.DownloadFile("https://downloads.example/tools/SUP.exe", outputDir);
-                    Process.Start(outputDir);
+                    using (WebClient client = new WebClient())
+                    {
+                        client.DownloadFile("https://downloads.example/tools/SUP.exe", outputDir);
+                        Process.Start(outputDir);
+                    }
                 }
                 catch
                 {
