@@ -26,8 +26,6 @@ namespace WinWiz
                 CreateNoWindow = true
             };
 
-            programm = Path.Combine(programm);
-
             // Если файл найден, то запускаем
             if (File.Exists(programm))
             {
