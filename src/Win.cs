@@ -14,7 +14,7 @@ namespace WinWiz
             InitializeComponent();
         }
 
-       private void run_app(string programm, string plus, string link)
+       private void run_app(string programm, string arguments, string link)
         {
             programm = Path.Combine(Application.StartupPath, programm);
 
@@ -22,7 +22,7 @@ namespace WinWiz
             var startInfo = new ProcessStartInfo
             {
                 FileName = programm,
-                Arguments = plus,
+                Arguments = arguments,
                 CreateNoWindow = true
             };
 
@@ -58,7 +58,7 @@ namespace WinWiz
                                 {
                                     try
                                     {
-                                        Process.Start(programm, plus);
+                                        Process.Start(programm, arguments);
                                         MessageBox.Show("Успешно!");
                                     }
                                     catch (Exception ex)

@@ -82,8 +82,8 @@ namespace WinWiz.Tests
 
         static void Click(Win win, string button) => ((Button)win.Controls.Find(button, true)[0]).PerformClick();
 
-        static void RunApp(Win win, string programm, string plus, string link) =>
-            typeof(Win).GetMethod("run_app", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(win, new object[] { programm, plus, link });
+        static void RunApp(Win win, string programm, string arguments, string link) =>
+            typeof(Win).GetMethod("run_app", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(win, new object[] { programm, arguments, link });
 
         [Fact]
         public void Program_opens_the_window_with_its_groups_buttons_and_checkbox()
