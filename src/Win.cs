@@ -88,12 +88,12 @@ namespace WinWiz
 
         private void sup_Click(object sender, EventArgs e)
         {
-            string outputDir = Path.Combine(Application.StartupPath, "res/soft/SUP.exe");
-            if (File.Exists(outputDir))
+            string supPath = Path.Combine(Application.StartupPath, "res/soft/SUP.exe");
+            if (File.Exists(supPath))
             {
                 try
                 {
-                    Process.Start(outputDir);
+                    Process.Start(supPath);
                 }
                 catch (Exception ex)
                 {
@@ -106,8 +106,8 @@ namespace WinWiz
                 {
                     using (WebClient client = new WebClient())
                     {
-                        client.DownloadFile("https://downloads.example/tools/SUP.exe", outputDir);
-                        Process.Start(outputDir);
+                        client.DownloadFile("https://downloads.example/tools/SUP.exe", supPath);
+                        Process.Start(supPath);
                     }
                 }
                 catch
